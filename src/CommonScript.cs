@@ -1,7 +1,6 @@
 using UnityEngine;
 using AlneZo;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Handler for the shared menu buttons, reached through the static Instance that Awake sets. If

@@ -3,18 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using AlneZo;
-using UnityEngine.SceneManagement;
 using System;
 using System.Linq;
-
-public enum GameState
-{
-	Playing,
-	Paused,
-	GameOver,
-	Revive,
-	Prepare,
-}
 
 public class GameManager : MonoBehaviour
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using AlneZo;
-using RalbeTor;
+using DatabaseKey = PhoenixDatabaseKey.DatabaseKey;
 
 public class MissonConfig : MonoBehaviour
 {

@@ -1,9 +1,7 @@
 using GooglePlayGames.Native.PInvoke;
 using System;
-using GooglePlayGames.OurUtils;
 using UnityEngine;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 
 namespace GooglePlayGames
 {

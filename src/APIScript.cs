@@ -1,0 +1,10 @@
+using System;
+
+public class APIScript
+{
+	[Serializable]
+	public class RootObjectAPIJsonResponse
+	{
+		public bool status;
+	}
+}
