@@ -52,19 +52,19 @@ public class StageScript : MonoBehaviour
 		#endregion
 
 		#region Intermediate
-		string hardData = DatabaseScript.GetDataWithoutKey("Clever");
+		string hardData = DatabaseScript.GetDataWithoutKey("Hard_Level");
 		if (hardData == string.Empty)
 		{
-			data = "0";
+			hardData = "0";
 		}
 
 		Object[] hardList = Resources.LoadAll("Admin\\Hard", typeof(TextAsset));
 
 		string hardCount = hardList.Length.ToString();
 
-		if (System.Convert.ToInt32(data) < (hardList.Length - 1))
+		if (System.Convert.ToInt32(hardData) < (hardList.Length - 1))
 		{
-			SInfo[1].UnlockCounterText.text = (System.Convert.ToInt32(data) + 1).ToString() + "/" + hardCount;
+			SInfo[1].UnlockCounterText.text = (System.Convert.ToInt32(hardData) + 1).ToString() + "/" + hardCount;
 		}
 		else
 		{
