@@ -81,6 +81,10 @@ public class JobTests : GameTest
 		Assert.Equal(3, levels.BallObject.Count);
 		var balls = levels.BallObject.Select(b => b.GetComponent<SpriteRenderer>().color).Concat(levels.colorList.Select(c => c.clr));
 		Assert.Equal(Arcs().Select(a => a.color.ToString()).OrderBy(c => c), balls.Select(c => c.ToString()).OrderBy(c => c));
+		Vector2[] edge = rings[0].GetChild(0).GetChild(0).GetComponent<EdgeCollider2D>().points;
+		Assert.Equal(2f, edge[0].x, 3);
+		Assert.Equal(2f, edge[edge.Length / 2].y, 3);
+		Assert.Equal(-2f, edge[edge.Length - 1].x, 3);
 		Assert.Equal("3", PlayingScirpt.Instance.LevelIndex.text);
 		Assert.Equal(GameState.Playing, GameManager.Instance.GameState);
 		Assert.True(GameManager.Instance.Player.activeSelf);
@@ -196,7 +200,9 @@ public class JobTests : GameTest
 		Assert.Equal(GameState.Paused, GameManager.Instance.GameState);
 		Assert.True(pause.PausePanel.activeSelf);
 		Assert.False(GameManager.Instance.Player.activeSelf);
+		Assert.True(SoundManager.Instance.AudioSource.volume < 1f);
 		pause.ResumeButton();
+		Assert.Equal(1f, SoundManager.Instance.AudioSource.volume);
 		Assert.Equal(GameState.Playing, GameManager.Instance.GameState);
 		Assert.False(pause.PausePanel.activeSelf);
 		Assert.True(PlayingScirpt.Instance.PlayingPanel.activeSelf);
