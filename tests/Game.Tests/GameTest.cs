@@ -103,6 +103,11 @@ public abstract class GameTest
 	}
 
 	/// <summary>
+	/// The body of the last request that Serve's server took.
+	/// </summary>
+	protected static string Received;
+
+	/// <summary>
 	/// A server on this machine that answers every request with the body.
 	/// </summary>
 	protected static HttpListener Serve(string body, out string url)
@@ -121,6 +126,7 @@ public abstract class GameTest
 				while (true)
 				{
 					HttpListenerContext context = listener.GetContext();
+					Received = new StreamReader(context.Request.InputStream).ReadToEnd();
 					byte[] bytes = Encoding.UTF8.GetBytes(body);
 					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 					context.Response.Close();

@@ -387,6 +387,7 @@ public class JobTests : GameTest
 			Assert.Equal("{\"status\":true}", HttpScript.Instance.Get(url));
 			MarketingScript.MarketAPI = url;
 			HttpScript.Instance.PostMarketingClick();
+			Assert.Contains("\"deviceId\":\"" + SystemInfo.deviceUniqueIdentifier + "\"", Received);
 			Assert.Equal("Task Successfully Complete.", popUp.MessageText.text);
 			Assert.True(popUp.PopUpPanel.activeSelf);
 			Assert.Equal(PopUpButtonSript.BtnCondition.CompleteImp, PlayerManagment.BtnCondition);
