@@ -314,6 +314,9 @@ public class JobTests : GameTest
 		GameManager.Instance.ChangeTheme();
 		missions.CheckMissionComplete();
 		Assert.Equal("4", DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KActiveMission));
+		ScoreManager.Instance.AddScore(60);
+		missions.CheckCharacterUnlock();
+		missions.CheckCharacterUnlock();
 		Assert.False(missions.IsMissionComplete(0, 0, 0, MissonConfig.Character.None, true));
 		foreach (MissonConfig.Character character in Enum.GetValues(typeof(MissonConfig.Character)))
 		{
@@ -322,7 +325,7 @@ public class JobTests : GameTest
 		Assert.True(missions.IsMissionComplete(0, 0, 0, MissonConfig.Character.None, true));
 		DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KActiveMission, "15");
 		Assert.Equal(string.Empty, missions.GetActiveMissionInfo());
-		Assert.Equal(new[] { "Mission 1 Complete", "Mission 4 Complete" }, LocalToastScript.notiInfo.Select(n => n.Message));
+		Assert.Equal(new[] { "Mission 1 Complete", "Mission 4 Complete", "Fred Ball Unlock" }, LocalToastScript.notiInfo.Select(n => n.Message));
 	}
 
 	[Fact]
