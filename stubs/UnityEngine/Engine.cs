@@ -35,7 +35,6 @@ namespace UnityEngine
 			frameCount++;
 			time += seconds;
 			Time.deltaTime = seconds;
-			Time.time = (float)time;
 			List<MonoBehaviour> behaviours = Behaviours(Roots);
 			foreach (MonoBehaviour behaviour in behaviours)
 			{

@@ -16,11 +16,6 @@ namespace UnityEngine
 			set { objectName = value; }
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			return Engine.Copy(original, null, false, Vector3.zero);
-		}
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Engine.Copy(original, null, false, Vector3.zero);
