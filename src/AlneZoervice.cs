@@ -573,6 +573,6 @@ public class AlneZoervice : MonoBehaviour
     /// </summary>
     public void ReportScore (int score, string ldbName)
     {
-        DoReportScore (score, ldbName);
+        ReportScore ((long)score, ldbName);
     }
 }
