@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine.UI;
@@ -52,7 +53,7 @@ public class LevelManager : MonoBehaviour
         BallObject.Clear();
         m_Path = path;
         m_LevelIndex = Index;
-        UnityEngine.Object[] prelevel = Resources.LoadAll("Admin\\" + m_Path, typeof(TextAsset));
+        UnityEngine.Object[] prelevel = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
         string getLevInformation = string.Empty;
 
         for (int i = 0; i < prelevel.Length; i++)
@@ -79,7 +80,7 @@ public class LevelManager : MonoBehaviour
                 mainPrefab.name = "LevelEditor";
 
                 elementsBasement.GetComponent<RoundScript>().spd = Convert.ToInt32(item.RoundScript.Spd);
-                elementsBasement.GetComponent<RoundScript>().Speed = float.Parse(item.RoundScript.Speed);
+                elementsBasement.GetComponent<RoundScript>().Speed = float.Parse(item.RoundScript.Speed, CultureInfo.InvariantCulture);
 
                 for (int j = 0; j < item.ArcScript.Count; j++)
                 {
@@ -88,13 +89,13 @@ public class LevelManager : MonoBehaviour
                     GameObject arrd = Instantiate(Elements, elementsBasement.transform);
                     arrd.name = "Element";
                     var hole = arrd.transform.GetChild(0).transform.gameObject;
-                    hole.transform.localScale = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-                    hole.GetComponent<RectTransform>().localEulerAngles = new Vector3(hole.transform.eulerAngles.x, hole.transform.eulerAngles.y, float.Parse(item.ArcScript[j].Rotation));
+                    hole.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                    hole.GetComponent<RectTransform>().localEulerAngles = new Vector3(hole.transform.eulerAngles.x, hole.transform.eulerAngles.y, float.Parse(item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                    hole.GetComponent<ArcCollider2D>().radius = float.Parse(item.ArcScript[j].Radius);
-                    hole.GetComponent<ArcCollider2D>().totalAngle = float.Parse(item.ArcScript[j].TotleAngle);
+                    hole.GetComponent<ArcCollider2D>().radius = float.Parse(item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                    hole.GetComponent<ArcCollider2D>().totalAngle = float.Parse(item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
                     hole.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(item.ArcScript[j].offsetRotation);
-                    hole.GetComponent<Image>().fillAmount = float.Parse(item.ArcScript[j].FillAmount);
+                    hole.GetComponent<Image>().fillAmount = float.Parse(item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
                     ChangeColor();
                     hole.GetComponent<Image>().color = GameManager.Instance.RingColor[index];
                     colorList.Add(new ColorClass() { clr = GameManager.Instance.RingColor[index], Index = ColorCount, ClrIndex = ColorInd });
@@ -225,7 +226,7 @@ public class LevelManager : MonoBehaviour
         }
 
 
-        UnityEngine.Object[] prelevel = Resources.LoadAll("Admin\\" + m_Path, typeof(TextAsset));
+        UnityEngine.Object[] prelevel = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
         string LLength = (prelevel.Length).ToString();
         if (Convert.ToInt32(m_LevelIndex) >= Convert.ToInt32(LLength) - 1)
         {

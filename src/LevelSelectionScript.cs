@@ -34,7 +34,7 @@ public class LevelSelectionScript : MonoBehaviour
 			Destroy(LevelScrollBasement.transform.GetChild(i).transform.gameObject);
 		}
 
-		Object[] mapList = Resources.LoadAll("Admin\\" + stageName, typeof(TextAsset));
+		Object[] mapList = Resources.LoadAll("Admin/" + stageName, typeof(TextAsset));
 
 		// Missing progress leaves completedPosition at 0, so only the first level is unlocked.
 		// Convert.ToInt32 throws on a non-numeric stored value.

@@ -27,7 +27,7 @@ public class StageScript : MonoBehaviour
 
 		#region Basic
 		// A stage's level count is the number of TextAssets in its Resources Admin folder.
-		Object[] basicList = Resources.LoadAll("Admin\\Basic", typeof(TextAsset));
+		Object[] basicList = Resources.LoadAll("Admin/Basic", typeof(TextAsset));
 
 		string basicCount = basicList.Length.ToString();
 
@@ -58,7 +58,7 @@ public class StageScript : MonoBehaviour
 			hardData = "0";
 		}
 
-		Object[] hardList = Resources.LoadAll("Admin\\Hard", typeof(TextAsset));
+		Object[] hardList = Resources.LoadAll("Admin/Hard", typeof(TextAsset));
 
 		string hardCount = hardList.Length.ToString();
 

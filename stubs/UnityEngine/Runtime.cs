@@ -31,11 +31,12 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>
-		/// Reads the files of Resources/path beside the game's assembly, sorted by name.
+		/// Reads the files of Resources/path beside the game's assembly, sorted by name. As in Unity, the
+		/// path takes forward slashes.
 		/// </summary>
 		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
-			string folder = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources", path.Replace('\\', '/'));
+			string folder = Path.Combine(Path.GetDirectoryName(typeof(Resources).Assembly.Location), "Resources", path);
 			if (!Directory.Exists(folder))
 			{
 				return new Object[0];
