@@ -245,9 +245,11 @@ public class CommonScript : MonoBehaviour {
 					}
 					using (intentObj.Call<AndroidJavaObject>("setType", "text/plain")) {
 					}
-					var jcPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-					var joActivity = jcPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-					joActivity.Call ("startActivity", intentObj);
+					using (var jcPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer")) {
+						using (var joActivity = jcPlayer.GetStatic<AndroidJavaObject> ("currentActivity")) {
+							joActivity.Call ("startActivity", intentObj);
+						}
+					}
 				}
 			}
 		}

@@ -20,7 +20,7 @@ public class circleController : MonoBehaviour
                 BallManager.Instance.Partical.GetComponent<ParticleSystemRenderer>().material.SetColor("_TintColor", hit.gameObject.GetComponent<SpriteRenderer>().color);
                 BallManager.Instance.Partical.SetActive(true);
                 hit.gameObject.GetComponent<CircleCollider2D>().isTrigger = false;
-                int dir = UnityEngine.Random.Range(0, 3);
+                int dir = UnityEngine.Random.Range(0, 2);
                 if (dir == 0)
                 {
                     dir = 120;
