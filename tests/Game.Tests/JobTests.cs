@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using AlneZo;
 using UnityEngine;
@@ -70,9 +71,14 @@ public class JobTests : GameTest
 	public void LevelButtonBuildsRingsOfDistinctColoursAndQueuesTheirBalls()
 	{
 		DatabaseScript.SetDataWithoutKey("Basic_Level", "2", true);
+		// A device whose regional setting writes decimals with a comma reads the level data all the same.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Play(0, 2);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Transform[] rings = Rings();
 		Assert.Equal(2, rings.Length);
+		Assert.Equal(0.6f, rings[0].GetComponent<RoundScript>().Speed);
+		Assert.Equal(0.5f, Arcs()[0].fillAmount);
 		foreach (Transform ring in rings)
 		{
 			Assert.Equal(ring.childCount, ring.Cast<Transform>().Select(e => e.GetChild(0).GetComponent<UnityEngine.UI.Image>().color).Distinct().Count());
@@ -344,6 +350,9 @@ public class JobTests : GameTest
 		AlneZoervice.LoadLocalUserScore("High Score", (name, s) => local = s);
 		Assert.Equal(120, Assert.Single(scores).value);
 		Assert.Equal(120, local.value);
+		AlneZoervice.Instance.ReportScore(130, "High Score");
+		AlneZoervice.LoadScores("High Score", (name, s) => scores = s);
+		Assert.Equal(new long[] { 120, 130 }, scores.Select(s => s.value));
 		IUserProfile[] users = null, friends = null;
 		AlneZoervice.LoadUsers(new[] { "7" }, u => users = u);
 		AlneZoervice.LoadFriends(f => friends = f);
