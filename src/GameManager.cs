@@ -131,7 +131,7 @@ public class GameManager : MonoBehaviour
 		}
 		List<CharacterInfo> characterObj = MissonConfig.charInfo.Where (a => a.Character.ToString () == activeName).ToList ();
 		if (characterObj.Count () > 0) {
-			CurrentActivePlayerInd = characterObj.ToList().First().Index;
+			CurrentActivePlayerInd = characterObj.First().Index;
 		} else {
 			CurrentActivePlayerInd = 0;
 		}

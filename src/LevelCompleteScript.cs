@@ -35,7 +35,6 @@ public class LevelCompleteScript : MonoBehaviour
 
 		if (!isGameOver)
 		{
-			isGameOver = true;
 			TitleImage.sprite = LevelComTitle;
 			NextBtn.SetActive(true);
 			ShareBtn.SetActive(true);

@@ -227,18 +227,15 @@ public class LevelManager : MonoBehaviour
 
 
         UnityEngine.Object[] prelevel = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
-        string LLength = (prelevel.Length).ToString();
-        if (Convert.ToInt32(m_LevelIndex) >= Convert.ToInt32(LLength) - 1)
+        if (m_LevelIndex >= prelevel.Length - 1)
         {
 
             if (m_Path == "Classic")
             {
-                m_Path = "Classic";
                 DatabaseScript.SetDataWithoutKey(m_Path, "True", true);
             }
             else if (m_Path == "Hard")
             {
-                m_Path = "Hard";
                 DatabaseScript.SetDataWithoutKey(m_Path, "True", true);
             }
             m_LevelIndex = 0;

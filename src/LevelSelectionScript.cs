@@ -48,7 +48,7 @@ public class LevelSelectionScript : MonoBehaviour
 
 		for (int i = 0; i < mapList.Length; i++)
 		{
-			GameObject goButton = (GameObject)Instantiate(LevelPrefab);
+			GameObject goButton = Instantiate(LevelPrefab);
 			goButton.transform.SetParent(LevelScrollBasement.transform, false);
 			goButton.transform.localScale = new Vector3(1, 1, 1);
 			LevelSelectionIndex levelSelectionIndex = goButton.GetComponent<LevelSelectionIndex>();

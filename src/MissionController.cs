@@ -77,11 +77,11 @@ public class MissonConfig : MonoBehaviour
         if (lst.Count() > 0)
         {
             if (IsMissionComplete(
-                lst.ToList().First().Sec, 
-                lst.ToList().First().BallDestroy, 
-                lst.ToList().First().GameOver, 
-                lst.ToList().First().Character, 
-                lst.ToList().First().IsUnlockAll))
+                lst.First().Sec, 
+                lst.First().BallDestroy, 
+                lst.First().GameOver, 
+                lst.First().Character, 
+                lst.First().IsUnlockAll))
             {
                 DatabaseScript.SetData(DatabaseKey.KActiveMission, (misIndex + 1).ToString(), true);
                 LocalToastScript.notiInfo.Add(new LocalNoti
@@ -109,7 +109,7 @@ public class MissonConfig : MonoBehaviour
         var lst = missionInfo.Where(a => a.Index == misIndex).ToList();
 		if (lst.Count() > 0)
 		{
-            return lst.ToList().First().MissionDetail;
+            return lst.First().MissionDetail;
 		}
         return string.Empty;
 	}

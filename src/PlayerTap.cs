@@ -46,7 +46,7 @@ public class PlayerTap : MonoBehaviour
                                     BallManager.Instance.EmptyPoint[BallManager.Instance.EmptyPoint.Length-1]
                                         .transform.position.x,
                                     BallManager.Instance.EmptyPoint[BallManager.Instance.EmptyPoint.Length-1]
-                                        .transform.position.y, BallManager.Instance.ball.transform.position.z), Quaternion.identity) as GameObject;
+                                        .transform.position.y, BallManager.Instance.ball.transform.position.z), Quaternion.identity);
                             ball.transform.parent = LevelManager.Instance.BallBasement.transform;
                             ball.GetComponent<BallController>().OverPoint = LevelManager.Instance.Ball;
                             ball.GetComponent<SpriteRenderer>().color = lst[k].clr;

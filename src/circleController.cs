@@ -15,7 +15,7 @@ public class circleController : MonoBehaviour
     {
         if (hit.gameObject.tag == "Player")
         {
-            if ((hit.gameObject.GetComponent<SpriteRenderer>().color == gameObject.GetComponent<Image>().color))
+            if (hit.gameObject.GetComponent<SpriteRenderer>().color == gameObject.GetComponent<Image>().color)
             {
                 BallManager.Instance.Partical.GetComponent<ParticleSystemRenderer>().material.SetColor("_TintColor", hit.gameObject.GetComponent<SpriteRenderer>().color);
                 BallManager.Instance.Partical.SetActive(true);
