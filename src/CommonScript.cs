@@ -74,8 +74,8 @@ public class CommonScript : MonoBehaviour {
 		var joInstalledPackages = joPackageManager.Call<AndroidJavaObject> ("getInstalledPackages", 0);
 		var numPackages = joInstalledPackages.Call<int> ("size");
 
-		for (int packages = 0; packages < numPackages; packages++) {
-			var joPackage = joInstalledPackages.Call<AndroidJavaObject> ("get", packages);
+		for (int index = 0; index < numPackages; index++) {
+			var joPackage = joInstalledPackages.Call<AndroidJavaObject> ("get", index);
 			string packName = joPackage.Get<string> ("packageName");
 
 			if (packName.CompareTo (packOfPackageToLookFor) == 0) {

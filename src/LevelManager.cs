@@ -66,14 +66,14 @@ public class LevelManager : MonoBehaviour
             }
         }
 
-        RootObject r =
+        RootObject levelData =
          JsonUtility.FromJson<RootObject>(getLevInformation);
 
-        for (int i = 0; i < r.Admin.Length; i++)
+        for (int i = 0; i < levelData.Admin.Length; i++)
         {
             Ball = Instantiate(BallPrefeb, ElementBasement.transform);
             Ball.name = "Ball";
-            foreach (var item in r.Admin[i].Level.Elements)
+            foreach (var item in levelData.Admin[i].Level.Elements)
             {
                 colorindex = new List<int>();
                 GameObject elementsBasement = Instantiate(mainPrefab, ElementBasement.transform);
@@ -86,9 +86,9 @@ public class LevelManager : MonoBehaviour
                 {
                     string[] scale = item.ArcScript[j].Scale.Split(',');
                     string[] color = item.ArcScript[j].Color.Split(',');
-                    GameObject arrd = Instantiate(Elements, elementsBasement.transform);
-                    arrd.name = "Element";
-                    var hole = arrd.transform.GetChild(0).transform.gameObject;
+                    GameObject element = Instantiate(Elements, elementsBasement.transform);
+                    element.name = "Element";
+                    var hole = element.transform.GetChild(0).transform.gameObject;
                     hole.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
                     hole.GetComponent<RectTransform>().localEulerAngles = new Vector3(hole.transform.eulerAngles.x, hole.transform.eulerAngles.y, float.Parse(item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
@@ -124,13 +124,13 @@ public class LevelManager : MonoBehaviour
                 {
                     if (BallObject.Count < BallManager.Instance.EmptyPoint.Length)
                     {
-                        GameObject bll = Instantiate(BallManager.Instance.ball, new Vector3(BallManager.Instance.EmptyPoint[k].transform.position.x, BallManager.Instance.EmptyPoint[k].transform.position.y, BallManager.Instance.ball.transform.position.z), Quaternion.identity);
-                        bll.transform.localScale = BallManager.Instance.EmptyPoint[k].transform.localScale;
-                        bll.transform.parent = BallBasement.transform;
-                        bll.GetComponent<BallController>().OverPoint = Ball;
-                        bll.GetComponent<SpriteRenderer>().color = tmplist[j].clr;
-                        bll.SetActive(true);
-                        BallObject.Add(bll);
+                        GameObject ball = Instantiate(BallManager.Instance.ball, new Vector3(BallManager.Instance.EmptyPoint[k].transform.position.x, BallManager.Instance.EmptyPoint[k].transform.position.y, BallManager.Instance.ball.transform.position.z), Quaternion.identity);
+                        ball.transform.localScale = BallManager.Instance.EmptyPoint[k].transform.localScale;
+                        ball.transform.parent = BallBasement.transform;
+                        ball.GetComponent<BallController>().OverPoint = Ball;
+                        ball.GetComponent<SpriteRenderer>().color = tmplist[j].clr;
+                        ball.SetActive(true);
+                        BallObject.Add(ball);
                         colorList.Remove(tmplist[j]);
                         k++;
                     }
@@ -154,8 +154,8 @@ public class LevelManager : MonoBehaviour
     public void ChangeColor()
     {
         clrindex = UnityEngine.Random.Range(0, GameManager.Instance.RingColor.Length);
-        List<int> dfd = colorindex.Where(a => a == clrindex).ToList();
-        if (dfd.Count == 0)
+        List<int> alreadyUsed = colorindex.Where(a => a == clrindex).ToList();
+        if (alreadyUsed.Count == 0)
         {
             index = clrindex;
         }
@@ -176,11 +176,11 @@ public class LevelManager : MonoBehaviour
         }
     }
 
-    public void swap(List<ColorClass> b, int changeR, int c)
+    public void swap(List<ColorClass> list, int randomIndex, int currentIndex)
     {
-        var a = b[c];
-        b[c] = b[changeR];
-        b[changeR] = a;
+        var item = list[currentIndex];
+        list[currentIndex] = list[randomIndex];
+        list[randomIndex] = item;
     }
 
     private ArcCollider2D ac;

@@ -28,9 +28,9 @@ public class PlayingScirpt : MonoBehaviour
 	/// <summary>
 	/// Shows the text exactly as given, with no formatting here.
 	/// </summary>
-	public void ShowMultiplyer(string _dis)
+	public void ShowMultiplyer(string text)
 	{
-		MultiplyText.text = _dis;
+		MultiplyText.text = text;
 	}
 
 	public void ShowPlayingUI()
