@@ -51,7 +51,7 @@ public class StageScript : MonoBehaviour
 		SInfo[0].StageButton.enabled = true;
 		#endregion
 
-		#region Intermediate
+		#region Hard
 		string hardData = DatabaseScript.GetDataWithoutKey("Hard_Level");
 		if (hardData == string.Empty)
 		{
@@ -70,7 +70,7 @@ public class StageScript : MonoBehaviour
 		{
 			SInfo[1].UnlockCounterText.text = hardCount + "/" + hardCount;
 		}
-		#endregion Intermediate
+		#endregion Hard
 
 		HomeScript.Instance.HomePanel.SetActive(false);
 		// stageIndex selects the starting page. LevelSelectionScript passes 0 for Basic and 1 for
