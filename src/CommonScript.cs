@@ -275,7 +275,7 @@ public class CommonScript : MonoBehaviour {
 		if (skipInterTime == string.Empty) {
 			// The default is written back on first use so later calls read the same threshold.
 			// With 604800 stored, a call 604800 seconds after the first one returns true.
-			skipInterTime = "604800";
+			skipInterTime = PlayerManagment.InterSkipLoadSec;
 			DatabaseScript.SetData (PhoenixDatabaseKey.DatabaseKey.KInterSkipLoadSec, skipInterTime);
 		}
 

@@ -89,8 +89,7 @@ public class PlayerManagment : MonoBehaviour {
 
 	internal static string PhoenixAdblockColor =  "#68A8E7FF";
 	/// <summary>
-	/// Same value that IsPhoenixPopLoadSec writes as its default. That method uses its own literal
-	/// rather than this field, so change both together.
+	/// The default that IsPhoenixPopLoadSec writes on first use.
 	/// </summary>
 	internal static string InterSkipLoadSec = "604800";
 
