@@ -89,9 +89,6 @@ public class AlneZoervice : MonoBehaviour
 			    PlayerPrefs.Save ();
 			    Init ();
 		    }
-            else 
-            {
-            }
         }
     }
 
@@ -135,7 +132,6 @@ public class AlneZoervice : MonoBehaviour
         {
             Social.ShowLeaderboardUI();
         }
-        else { }
     }
 
     /// <summary>
@@ -147,7 +143,6 @@ public class AlneZoervice : MonoBehaviour
         {
             Social.ShowAchievementsUI();
         }
-        else { }
     }
 
     #endregion UI
@@ -170,7 +165,6 @@ public class AlneZoervice : MonoBehaviour
         {
             DoReportScore(score, ldb.Id);
         }
-        else { }
     }
 
     // ---------------------
@@ -188,7 +182,6 @@ public class AlneZoervice : MonoBehaviour
         {
             DoReportAchievementProgress(achievement.Id, 0);
         }
-        else { }
     }
 
     /// <summary>
@@ -202,7 +195,6 @@ public class AlneZoervice : MonoBehaviour
         {
             DoReportAchievementProgress(achievement.Id, 100.0);
         }
-        else { }
     }
 
     /// <summary>
@@ -217,7 +209,6 @@ public class AlneZoervice : MonoBehaviour
         {
             DoReportAchievementProgress(achievement.Id, progress);
         }
-        else { }
     }
 
 
